@@ -139,16 +139,11 @@ namespace UnityEngine
 		}
 	}
 
+	//only constructed: Sprite.Create keeps the whole texture
 	public struct Rect
 	{
-		public float x, y, width, height;
-
 		public Rect (float x, float y, float width, float height)
 		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 
