@@ -10,16 +10,16 @@ public class UIMaskLayer : MonoBehaviour
 		int screenH = Screen.height;
 		int newW = 1280;
 		int newH = 720;
-		float iphoneW = (float)newW / (float)newH;
-		float iphoneH = (float)screenW / (float)screenH;
-		if (iphoneW < iphoneH) {
-			newW = Mathf.FloorToInt (newH * iphoneH);
+		float designAspect = (float)newW / newH;
+		float screenAspect = (float)screenW / screenH;
+		if (designAspect < screenAspect) {
+			newW = Mathf.FloorToInt (newH * screenAspect);
 
-		} else if (iphoneW > iphoneH) {
+		} else if (designAspect > screenAspect) {
 
-			newH = Mathf.FloorToInt (newW / iphoneH);
+			newH = Mathf.FloorToInt (newW / screenAspect);
 		}
-		float w = (float)newW / (float)screenW;
+		float w = (float)newW / screenW;
 		RectTransform rectTran = transform as RectTransform;
 		if (rectTran != null) {
 			rectTran.sizeDelta = new Vector2 (screenW, screenH);
