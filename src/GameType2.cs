@@ -102,8 +102,7 @@ public class GameType2 : GameType {
 		string currentAs = LexIconAll.getTuAnswer (index);
 
 		Texture2D tempPic = Resources.Load ("pic/level_1_t_" + index, typeof(Texture2D)) as Texture2D;
-		Sprite tempSprite = Sprite.Create (tempPic, new Rect (0, 0, tempPic.width, tempPic.height), new Vector2 (0, 0));
-		question.sprite = tempSprite;
+		question.sprite = Sprite.Create (tempPic, new Rect (0, 0, tempPic.width, tempPic.height), new Vector2 (0, 0));
 
 		index = Random.Range (0, 4);
 		rightA = index;
