@@ -39,8 +39,8 @@ public class ChangePage : Windows {
 			levels [2] = level_2;
 		}
 		foreach (Button item in levels) {
-			foreach (Transform item1 in item.transform) {
-				item1.gameObject.SetActive (false);
+			foreach (Transform child in item.transform) {
+				child.gameObject.SetActive (false);
 			}
 		}
 		currentNum = 0;
@@ -69,8 +69,8 @@ public class ChangePage : Windows {
 	{
 		base.addEventdirectionBtn (str);
 		foreach (Button item in levels) {
-			foreach (Transform item1 in item.transform) {
-				item1.gameObject.SetActive (false);
+			foreach (Transform child in item.transform) {
+				child.gameObject.SetActive (false);
 			}
 		}
 		switch (str) {
